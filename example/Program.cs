@@ -94,7 +94,8 @@ public static class Program
         Component component => $"{component.GetType().Name} of {component.gameObject.name}",
         string text => $"\"{text}\"",
         IEnumerable items => "[" + string.Join(", ", items.Cast<object>().Select(Format)) + "]",
-        _ when value.GetType().IsClass => "{" + string.Join(", ", value.GetType().GetFields().Select(f => $"{f.Name}: {Format(f.GetValue(value))}")) + "}",
+        _ when value.GetType().IsClass => "{" + string.Join(", ", value.GetType().GetFields().Select(f => $"{f.Name}: {Format(f.GetValue(value))}")
+            .Concat(value.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly).Select(p => $"{p.Name}: {Format(p.GetValue(value))}"))) + "}",
         _ => value.ToString(),
     };
 }

@@ -77,7 +77,7 @@ public static class Scenes
         var tap = Engine.Prefab("TapTarget");
         var button = Wire<ButtonScript>(tap, ("_circle", tap), ("srow", srow));
         tap.AddComponent<Button>().onClick.AddListener(button.OnClick);
-        Wire<circle>(tap, ("scale_x", 1f), ("scale_y", 1f));
+        tap.AddComponent<circle>();
         Wire<CreateRandomPosition>(Obj("KeePer_Canvas"), ("createPrefab", tap), ("obj2", Obj("Goal")),
             ("rangeA", At("KeeperRangeA", -2, -1)), ("rangeB", At("KeeperRangeB", 2, 1)),
             ("_fast", Obj("Fast", false)), ("_just", Obj("Just", false)), ("_srow", Obj("Srow", false)));

@@ -38,7 +38,7 @@ public class PowerGauge_Controller : MonoBehaviour
         _count = Goul_Manager.Score;
     }
     
-    void FixedUpdate()
+    void Update()
     {
         Speed_Power = Slider_Power.value;
         
@@ -83,28 +83,34 @@ public class PowerGauge_Controller : MonoBehaviour
             // one writes its name in turn and sets Shoot.
             if (Straight)
             { 
-                foreach (AnimationEvent ev in clip.events)
+                AnimationEvent[] events = clip.events;
+                foreach (AnimationEvent ev in events)
                 {
                     ev.functionName = "PlayerShot";
                 }
+                clip.events = events;
                 anim.SetBool("Shoot",true);
             }
             if (Loop)
             {
-                foreach (AnimationEvent ev in clip.events)
+                AnimationEvent[] events = clip.events;
+                foreach (AnimationEvent ev in events)
                 {
                     ev.functionName = "LoopShot";
                     Debug.Log(ev.functionName);
                 }
+                clip.events = events;
                 anim.SetBool("Shoot", true);
             }
             if (Bound)
             {
-                foreach (AnimationEvent ev in clip.events)
+                AnimationEvent[] events = clip.events;
+                foreach (AnimationEvent ev in events)
                 {
                     ev.functionName = "BounceShot";
                     Debug.Log(ev.functionName);
                 }
+                clip.events = events;
                 anim.SetBool("Shoot", true);
             }
         }

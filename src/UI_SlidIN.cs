@@ -35,9 +35,8 @@ public class UI_SlidIN : MonoBehaviour
         }
         else if (stats == 1)
         {
-            // Lerp only approaches the target, so the position snaps once each axis is no more
-            // than 1 unit below it.
-            if (this.transform.localPosition.x >= In_Pos.x - 1f && this.transform.localPosition.y >= In_Pos.y - 1f && this.transform.localPosition.z >= In_Pos.z - 1f)
+            // Lerp only approaches the target, so the position snaps once it is within 1 unit of it.
+            if (Vector3.Distance(this.transform.localPosition, In_Pos) <= 1f)
             {
                 this.transform.localPosition = In_Pos;
             }
@@ -50,7 +49,7 @@ public class UI_SlidIN : MonoBehaviour
 
         else if (stats == 2)
         {
-            if (this.transform.localPosition.x >= Out_Pos2.x - 1f && this.transform.localPosition.y >= Out_Pos2.y - 1f && this.transform.localPosition.z >= Out_Pos2.z - 1f)
+            if (Vector3.Distance(this.transform.localPosition, Out_Pos2) <= 1f)
             {
                 this.transform.localPosition = Out_Pos2;
             }

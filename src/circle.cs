@@ -17,10 +17,10 @@ public class circle : MonoBehaviour
 
     void Start()
     {
-        // コルーチンを開始する
-        StartCoroutine("ScaleUp");
         scale_x = this.transform.localScale.x;
         scale_y = this.transform.localScale.y;
+        // コルーチンを開始する
+        StartCoroutine("ScaleUp");
 
     }
 

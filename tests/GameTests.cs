@@ -139,6 +139,7 @@ public class GameTests : IDisposable
         Assert.InRange(tap.transform.position.x, -2, 2);
         Assert.InRange(tap.transform.position.y, -1, 1);
         Engine.Run(2);
+        Assert.InRange(tap.transform.localScale.x, 0.89f, 0.91f);
         Engine.Click(tap);
         Assert.NotNull(Find("Just"));
         Assert.Equal(1, ButtonScript.Save_Count);
@@ -295,6 +296,14 @@ public class GameTests : IDisposable
         Assert.Equal(new Vector3(-1000, 0, 0), panel.localPosition);
         Engine.Run(3);
         Assert.Equal(new Vector3(0, 0, 0), panel.localPosition);
+
+        var slide = panel.GetComponent<UI_SlidIN>();
+        slide.Out_Pos2 = new Vector3(-1000, 0, 0);
+        slide.stats = 2;
+        Engine.Run(0.1f);
+        Assert.InRange(panel.localPosition.x, -999, -1);
+        Engine.Run(3);
+        Assert.Equal(slide.Out_Pos2, panel.localPosition);
     }
 
     [Fact]

@@ -95,7 +95,17 @@ namespace UnityEngine
 
     public class AnimationClip : Object
     {
-        public AnimationEvent[] events = new AnimationEvent[0];
+        AnimationEvent[] stored = new AnimationEvent[0];
+
+        /// <summary>As in Unity, reads and writes copies: a changed event counts once the array is set back.</summary>
+        public AnimationEvent[] events
+        {
+            get => Copy(stored);
+            set => stored = Copy(value);
+        }
+
+        static AnimationEvent[] Copy(AnimationEvent[] events) =>
+            Array.ConvertAll(events, e => new AnimationEvent { functionName = e.functionName });
     }
 
     public class Texture2D : Object
