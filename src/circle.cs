@@ -20,11 +20,11 @@ public class circle : MonoBehaviour
         scale_x = this.transform.localScale.x;
         scale_y = this.transform.localScale.y;
         // コルーチンを開始する
-        StartCoroutine("ScaleUp");
+        StartCoroutine("ScaleDown");
 
     }
 
-    private IEnumerator ScaleUp()
+    private IEnumerator ScaleDown()
     {
         // スケールを0まで減らしていく
         for (float i = scale_x; i > 0; i -= Scale_Speed)
