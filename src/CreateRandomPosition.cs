@@ -41,9 +41,6 @@ public class CreateRandomPosition : MonoBehaviour
     public int Result_Flag;
     void Start()
     {
-        //座標
-        Vector3 pos = obj2.transform.position;
-
         StartCoroutine(resultDisplay());
 
         

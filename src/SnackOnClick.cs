@@ -14,8 +14,6 @@ public class SnackOnClick : MonoBehaviour, IPointerClickHandler
     /// </summary>
     public void OnPointerClick(PointerEventData eventData)
     {
-        CursorController cursorController = pngwing.GetComponent<CursorController>();
-
         Debug.Log("押されたよ");
     }
 }
