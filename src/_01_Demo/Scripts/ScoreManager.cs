@@ -35,7 +35,7 @@ namespace _01_Demo.Scripts
         if (error != null)
         {
           // エラー時の処理
-          DebugLogger.LogError($"データストアへの登録に失敗しました。", this);
+          DebugLogger.LogError("データストアへの登録に失敗しました。", this);
         }
       });
     }
@@ -51,7 +51,7 @@ namespace _01_Demo.Scripts
         if (error != null)
         {
           /* 取得に失敗した場合の処理 */
-          DebugLogger.LogError($"データストアからの取得に失敗しました。", this);
+          DebugLogger.LogError("データストアからの取得に失敗しました。", this);
           return;
         }
 

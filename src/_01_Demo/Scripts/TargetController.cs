@@ -29,8 +29,8 @@ namespace _01_Demo.Scripts
     {
       // Integer Random.Range excludes the maximum, so x spans -1800 to 1799 and y spans -1000 to
       // 999.
-      var x = Random.Range((-1) * _SCREEN_WIDTH_LIMIT, _SCREEN_WIDTH_LIMIT);
-      var y = Random.Range((-1) * _SCREEN_HEIGHT_LIMIT, _SCREEN_HEIGHT_LIMIT);
+      var x = Random.Range(-_SCREEN_WIDTH_LIMIT, _SCREEN_WIDTH_LIMIT);
+      var y = Random.Range(-_SCREEN_HEIGHT_LIMIT, _SCREEN_HEIGHT_LIMIT);
       _rectTransform.anchoredPosition = new Vector2(x, y);
 
       _gameManager.score += 100;
